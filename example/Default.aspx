@@ -1,3 +1,4 @@
+<%@ Page %>
 <%@ Register TagPrefix="toolkit" Namespace="SearchAdminToolkit.UI.Controls" Assembly="SearchAdminToolkit.UI" %>
 <html>
 <body>
