@@ -22,9 +22,7 @@ namespace SearchAdminToolkit.UI.Controls
                 orderby p.Name
                 select p;
 
-            var parameterList = parameters.ToList();
-
-            return parameterList;
+            return parameters.ToList();
         }
 
         public static void Update(string key, float value)
