@@ -29,7 +29,7 @@ namespace SearchAdminToolkit.UI.Controls
         {
             Ranking ranking = GetRanking();
 
-            Microsoft.Office.Server.Search.Administration.RankingParameter parameter = ranking.RankingParameters[key];
+            RankingParameter parameter = ranking.RankingParameters[key];
             if (parameter != null)
             {
                 parameter.Value = value;
